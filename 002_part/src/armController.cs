@@ -1,0 +1,30 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class armController : MonoBehaviour
+{
+	// Use this for initialization
+	public void Start()
+	{
+		  
+	}
+
+	public virtual void OnTriggerStay2D (Collider2D other)
+	{
+		// Contact on layer 10 pushes the player down each physics step while it lasts.
+		if(other.gameObject.layer == 10)
+			transform.parent.SendMessage("forceDown", SendMessageOptions.DontRequireReceiver);
+	}
+	
+	public virtual void OnTriggerEnter2D (Collider2D other)
+	{
+		if(other.gameObject.tag == "piece") {
+			((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont = ((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont + 1;
+			// The piece is destroyed at once, so the arm and leg cannot both count the same piece
+			// on later frames.
+			Destroy(other.gameObject);
+			}
+	}
+	
+}

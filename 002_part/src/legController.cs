@@ -1,0 +1,33 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class legController : MonoBehaviour
+{
+	// Use this for initialization
+	public void Start()
+	{
+		  
+	}
+	
+	// Update is called once per frame
+	public void Update()
+	{
+		  
+	}
+	 
+	public virtual void OnTriggerStay2D (Collider2D other)
+	{
+		// Staying on layer 8 pushes the player up each physics step.
+		if(other.gameObject.layer == 8)
+			transform.parent.SendMessage("forceUp", SendMessageOptions.DontRequireReceiver);
+	}
+	
+	public virtual void OnTriggerEnter2D (Collider2D other)
+	{
+		if(other.gameObject.tag == "piece") {
+			((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont = ((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont + 1;
+			Destroy(other.gameObject);
+			}
+	}
+}
