@@ -76,7 +76,7 @@ public class GameSettings : MonoBehaviour {
 		// A saved start date of all zeros is the cleared state.
 		PlayerPrefs.SetInt ("hour", 0);
 		PlayerPrefs.SetInt ("minute",0);
-		PlayerPrefs.SetInt ("Second",0);
+		PlayerPrefs.SetInt ("second",0);
 		PlayerPrefs.SetInt ("day", 0);
 		PlayerPrefs.SetInt ("month",0);
 		PlayerPrefs.SetInt ("year",0);

@@ -89,7 +89,7 @@ public class PlayGame : MonoBehaviour {
 	void saveTime(){
 		PlayerPrefs.SetInt ("hour", DateTime.Now.Hour);
 		PlayerPrefs.SetInt ("minute", DateTime.Now.Minute);
-		PlayerPrefs.SetInt ("Second", DateTime.Now.Second);
+		PlayerPrefs.SetInt ("second", DateTime.Now.Second);
 		PlayerPrefs.SetInt ("day", DateTime.Now.Day);
 		PlayerPrefs.SetInt ("month", DateTime.Now.Month);
 		PlayerPrefs.SetInt ("year", DateTime.Now.Year);

@@ -20,8 +20,8 @@ public class SpeedTime : MonoBehaviour {
 		// The exit hub is turned off only after all four color keys have been saved as 1.
 		PlayerPrefs.SetInt(color,1);
 		
-		if(PlayerPrefs.GetInt("redText")==1 && PlayerPrefs.GetInt("blueText")==1 && 
-		   PlayerPrefs.GetInt("greenText")==1 && PlayerPrefs.GetInt("yellowText")==1){
+		if(PlayerPrefs.GetInt("RedText")==1 && PlayerPrefs.GetInt("BlueText")==1 && 
+		   PlayerPrefs.GetInt("GreenText")==1 && PlayerPrefs.GetInt("YellowText")==1){
 			exitHub.SetActive(false);
 		}
 	}
