@@ -23,7 +23,11 @@ public abstract class World : IDisposable {
 		Console.SetOut(console);
 	}
 
+	/// <summary>
+	/// Loads a scene; the level is only reached after a play, which has saved its start.
+	/// </summary>
 	protected static void Load(string scene){
+		if(scene == "Level" && PlayerPrefs.GetInt("FirstPlay") == 0) SaveStart(DateTime.Now);
 		Application.LoadLevel(scene);
 		Engine.Frame(1f / 60);
 		Engine.Frame(1f / 60);
@@ -37,6 +41,26 @@ public abstract class World : IDisposable {
 		Key(KeyCode.Space);
 		Engine.Run(1.2f);
 		return Find("Player").GetComponent<PlayerControl>();
+	}
+
+	/// <summary>
+	/// The Settings object that the Logo scene keeps through loads.
+	/// </summary>
+	protected static GameSettings Settings(){
+		return new GameObject("Settings").AddComponent<GameSettings>();
+	}
+
+	/// <summary>
+	/// Saves a first play's start time, as PlayGame does.
+	/// </summary>
+	protected static void SaveStart(DateTime start){
+		PlayerPrefs.SetInt("year", start.Year);
+		PlayerPrefs.SetInt("month", start.Month);
+		PlayerPrefs.SetInt("day", start.Day);
+		PlayerPrefs.SetInt("hour", start.Hour);
+		PlayerPrefs.SetInt("minute", start.Minute);
+		PlayerPrefs.SetInt("second", start.Second);
+		PlayerPrefs.SetInt("FirstPlay", 1);
 	}
 
 	protected static void Key(KeyCode key){

@@ -158,7 +158,7 @@ public class PlayerControl : MonoBehaviour
 			Time.timeScale = 0f;
 			GameObject.Find ("blackboard").SendMessage ("goBlack");
 			resetVelocity();
-			other.gameObject.SendMessage ("doorPosition", SendMessageOptions.DontRequireReceiver);
+			other.gameObject.SendMessage ("requestPosition", SendMessageOptions.DontRequireReceiver);
 
 		} else if (other.gameObject.tag == "exit2") {
 			other.gameObject.SendMessage ("requestPositionNow", SendMessageOptions.DontRequireReceiver);
@@ -167,7 +167,7 @@ public class PlayerControl : MonoBehaviour
 			resetVelocity();
 			Time.timeScale = 0f;
 			GameObject.Find ("blackboard").SendMessage ("goBlack");
-			other.gameObject.SendMessage ("doorPosition", SendMessageOptions.DontRequireReceiver);
+			other.gameObject.SendMessage ("requestPosition", SendMessageOptions.DontRequireReceiver);
 		} else if (other.gameObject.tag == "menu") {
 			// With RequireReceiver, a menu-tagged object that has no click method logs an error.
 			other.gameObject.SendMessage ("click", SendMessageOptions.RequireReceiver);
