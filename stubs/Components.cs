@@ -7,10 +7,9 @@ namespace UnityEngine {
 	public class Camera : Behaviour {
 		public float fieldOfView = 60f;
 		public float orthographicSize = 5f;
-		float aspectSet;
 		Matrix4x4? projection;
 
-		public float aspect { get { return aspectSet > 0 ? aspectSet : (float)Screen.width / Screen.height; } set { aspectSet = value; } }
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		public static Camera main {
 			get {
@@ -85,9 +84,6 @@ namespace UnityEngine {
 		public void SetBool(string name, bool value){ parameters[name] = value; }
 		public void SetFloat(string name, float value){ parameters[name] = value; }
 		public void SetInteger(string name, int value){ parameters[name] = value; }
-		public bool GetBool(string name){ return parameters.TryGetValue(name, out object v) && (bool)v; }
-		public float GetFloat(string name){ return parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
-		public int GetInteger(string name){ return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
 	}
 
 	/// <summary>

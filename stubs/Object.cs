@@ -182,8 +182,6 @@ namespace UnityEngine {
 
 		internal Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		internal List<Transform> childList { get { return children; } }
-		public int childCount { get { return children.Count; } }
-
 		public Transform GetChild(int index){
 			return children[index];
 		}
