@@ -65,7 +65,6 @@ namespace UnityEngine {
 
 		public static void Frame(float seconds){
 			frameCount++;
-			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach(Component c in pending.ToArray()){

@@ -123,9 +123,7 @@ namespace UnityEngine {
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type){ return gameObject.GetComponent(type); }
 		public void SendMessage(string methodName){ gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value){ gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options){ gameObject.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options){ gameObject.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component {
