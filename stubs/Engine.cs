@@ -51,6 +51,7 @@ namespace UnityEngine {
 			Application.loadedLevelName = null;
 			Time.timeScale = 1f;
 			Time.time = 0;
+			// Twice: the keys down become up, then go.
 			Input.Clear();
 			Input.Clear();
 			Screen.width = 800;

@@ -89,15 +89,15 @@ namespace UnityEngine {
 	/// Values live in memory, read from PlayerPrefs.txt in the working folder on first use; Save writes that file.
 	/// </summary>
 	public static class PlayerPrefs {
-		const string File = "PlayerPrefs.txt";
+		const string FileName = "PlayerPrefs.txt";
 		static Dictionary<string, int> values;
 
 		static Dictionary<string, int> Values {
 			get {
 				if(values == null){
 					values = new Dictionary<string, int>();
-					if(System.IO.File.Exists(File)){
-						foreach(string line in System.IO.File.ReadAllLines(File)){
+					if(File.Exists(FileName)){
+						foreach(string line in File.ReadAllLines(FileName)){
 							int at = line.LastIndexOf('=');
 							if(at > 0) values[line.Substring(0, at)] = int.Parse(line.Substring(at + 1));
 						}
@@ -126,7 +126,7 @@ namespace UnityEngine {
 		public static void Save(){
 			List<string> lines = new List<string>();
 			foreach(KeyValuePair<string, int> pair in Values) lines.Add(pair.Key + "=" + pair.Value);
-			System.IO.File.WriteAllLines(File, lines);
+			File.WriteAllLines(FileName, lines);
 		}
 	}
 
