@@ -148,6 +148,10 @@ namespace UnityEngine {
 			Engine.invokes.RemoveAll(p => p.target == this);
 		}
 
+		public bool IsInvoking(string methodName){
+			return Engine.invokes.Exists(p => p.target == this && p.method == methodName);
+		}
+
 		public static void print(object message){
 			Debug.Log(message);
 		}

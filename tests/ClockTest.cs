@@ -30,10 +30,15 @@ public class ClockTest : World {
 		Load("Level");
 		Engine.Run(1.1f);
 		Assert.Equal("4*39", Shown());
+
+		SaveStart(DateTime.Now.AddHours(-27));
+		Load("Level");
+		Engine.Run(1.1f);
+		Assert.NotNull(Find("alarm"));
 	}
 
 	[Fact]
-	public void TimeUpBringsTheAlarmAndStopsThePlayer(){
+	public void TimeUpBringsTheAlarmOnceAndStopsThePlayer(){
 		TimeUp();
 		Assert.Contains("Ad hideBanner", log.ToString());
 		Assert.False(Find("Player").GetComponent<PlayerControl>().enabled);
@@ -41,6 +46,8 @@ public class ClockTest : World {
 		Assert.True(Find("Snooze").GetComponent<Button>().interactable);
 		Assert.Equal("Snooze (3)", Find("t_snoozeCount").GetComponent<Text>().text);
 		Assert.True(Find("buttonsManager").GetComponent<button>().backLocked);
+		Engine.Run(60f);
+		Assert.Equal(2, log.ToString().Split("Ad hideBanner").Length);
 	}
 
 	[Fact]
@@ -53,10 +60,13 @@ public class ClockTest : World {
 		Assert.Equal(2, PlayerPrefs.GetInt("snoozeCount"));
 
 		PlayerPrefs.SetInt("snoozeMinutes", 0);
+		log.GetStringBuilder().Clear();
 		Load("Level");
 		Engine.Run(3.6f);
 		Assert.NotNull(Find("Snooze"));
 		Assert.Equal(0, PlayerPrefs.GetInt("onSnooze"));
+		Engine.Run(60f);
+		Assert.Equal(2, log.ToString().Split("Ad hideBanner").Length);
 
 		PlayerPrefs.SetInt("snoozeCount", 0);
 		Load("Level");

@@ -74,6 +74,10 @@ public class LevelTest : World {
 		Assert.Contains("CustomEvent blueComplete blueComplete=100", log.ToString());
 		Engine.Run(1.6f);
 		Assert.Null(Find("Blue1"));
+		Find("Green1").SendMessage("hit");
+		Assert.Equal(101, PlayerPrefs.GetInt("greenCount"));
+		Engine.Run(1.6f);
+		Assert.True(Find("t_green").GetComponent<Animation>().IsPlaying("HUDout"));
 	}
 
 	[Fact]

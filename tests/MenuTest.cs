@@ -13,6 +13,8 @@ public class MenuTest : World {
 		Key(KeyCode.Z);
 		Assert.Null(Find("TextLeft"));
 		Assert.Null(Find("BlackLeft"));
+		Engine.Run(1.2f);
+		Key(KeyCode.Z);
 		Engine.Run(2f);
 		Assert.Equal(1, PlayerPrefs.GetInt("tutorialOn"));
 		Key(KeyCode.Z);
@@ -24,6 +26,11 @@ public class MenuTest : World {
 
 		Load("Menu");
 		Assert.Null(Find("Tutorial"));
+		Input.mousePosition = new Vector3(200, 100, 0);
+		Engine.Run(0.5f);
+		Key(KeyCode.X);
+		Engine.Run(0.05f);
+		Assert.True(Find("Player").GetComponent<Rigidbody2D>().velocity.y > 7);
 		Key(KeyCode.Escape);
 		Assert.False(Engine.quit);
 		Engine.Frame(1f / 60);
@@ -37,12 +44,22 @@ public class MenuTest : World {
 		Assert.NotNull(Find("TextLeft"));
 		Tap(200, 100);
 		Assert.Null(Find("TextLeft"));
+		Tap(200, 100);
 		Engine.Run(2f);
 		Tap(200, 100);
 		Assert.NotNull(Find("TextRight"));
 		Tap(600, 100);
 		Assert.Null(Find("TextRight"));
 		Assert.Equal(-1, PlayerPrefs.GetInt("tutorialOn"));
+
+		PlayerPrefs.SetInt("tutorialOn", 1);
+		Load("Menu");
+		Assert.Null(Find("TextLeft"));
+		Assert.Equal(500f, Find("TextRight").transform.localPosition.z);
+		Find("Player").GetComponent<Rigidbody2D>().velocity = new Vector2(0, 5);
+		Engine.Run(0.1f);
+		Tap(600, 100);
+		Assert.NotNull(Find("TextRight"));
 	}
 
 	[Fact]

@@ -103,6 +103,7 @@ public class Clock : MonoBehaviour {
 						if (snoozeMinutes < 0) {
 
 								outOfTime ();
+								return;
 						}
 				}else {
 						lastDate= new DateTime(PlayerPrefs.GetInt ("year"), PlayerPrefs.GetInt ("month"), PlayerPrefs.GetInt ("day"), PlayerPrefs.GetInt ("hour"), PlayerPrefs.GetInt ("minute"), PlayerPrefs.GetInt ("second"));
@@ -111,9 +112,9 @@ public class Clock : MonoBehaviour {
 
 						TimeSpan totalTime = newDate - lastDate;
 					
-						// Counts down from 7:59. For example, 3 h 20 m elapsed shows "4*39". Only
-						// the Hours and Minutes parts are used, so whole days are ignored.
-						h =(7-totalTime.Hours).ToString();
+						// Counts down from 7:59. For example, 3 h 20 m elapsed shows "4*39". Whole
+						// days count as 24 hours each, so a day or more has run out.
+						h =(7-(int)totalTime.TotalHours).ToString();
 						minute=59-totalTime.Minutes;
 				
 						if (minute < 10) {
@@ -124,14 +125,14 @@ public class Clock : MonoBehaviour {
 				
 						// Ends when both parts reach zero or below, or as soon as the hours part
 						// goes negative.
-						if (((7-totalTime.Hours) <= 0 && (59-totalTime.Minutes) <= 0) || ((7-totalTime.Hours)<=-1)) {
+						if (((7-(int)totalTime.TotalHours) <= 0 && (59-totalTime.Minutes) <= 0) || ((7-(int)totalTime.TotalHours)<=-1)) {
 				
 								outOfTime ();
+								return;
 						}
 				}
 				gameObject.GetComponent<TextMesh>().text = h+"*"+m;
-				// Re-arms itself once a minute. The snooze branch keeps re-arming even after
-				// outOfTime has run.
+				// Re-arms itself once a minute until the time runs out.
 				Invoke ("updateClock", 60f);
 		}
 

@@ -91,8 +91,8 @@ public class HUD : MonoBehaviour {
 				t_blue.text = (blueCount).ToString ();
 				t_black.text = (blueCount).ToString ();
 				t_hub_blue.text = blueCount.ToString() + "/100";
-				// Uses >=, so every pickup past 100 sends the event again.
-				if (blueCount >= 100) {
+				// Only the 100th pickup completes the colour, as its exit is already gone after that.
+				if (blueCount == 100) {
 						PlayerPrefs.SetInt ("BlueComplete",1);
 						var eventName = "blueComplete";
 						var parameters = new Dictionary<string,object>
@@ -125,7 +125,7 @@ public class HUD : MonoBehaviour {
 				t_green.text = (greenCount).ToString ();
 				t_black.text = (greenCount).ToString ();
 				t_hub_green.text = greenCount.ToString() + "/100";
-				if (greenCount >= 100) {
+				if (greenCount == 100) {
 						PlayerPrefs.SetInt ("GreenComplete",1);
 						var eventName = "greenComplete";
 						var parameters = new Dictionary<string,object>
@@ -158,7 +158,7 @@ public class HUD : MonoBehaviour {
 				t_red.text = (redCount).ToString ();
 				t_black.text = (redCount).ToString ();
 				t_hub_red.text = redCount.ToString() + "/100";
-				if (redCount >= 100) {
+				if (redCount == 100) {
 						PlayerPrefs.SetInt ("RedComplete",1);
 						var eventName = "redComplete";
 						var parameters = new Dictionary<string,object>
@@ -191,7 +191,7 @@ public class HUD : MonoBehaviour {
 				t_yellow.text = (yellowCount).ToString ();
 				t_black.text = (yellowCount).ToString ();
 				t_hub_yellow.text = yellowCount.ToString() + "/100";
-				if (yellowCount >= 100) {
+				if (yellowCount == 100) {
 						PlayerPrefs.SetInt ("YellowComplete",1);
 						var eventName = "yellowComplete";
 						var parameters = new Dictionary<string,object>

@@ -38,6 +38,13 @@ public class PlayerControlMenu : MonoBehaviour {
 		if(tutorialOn == -1){
 			Destroy(GameObject.Find("Tutorial").gameObject);
 		}
+		else if(tutorialOn == 1){
+			// A run quit at step 1 lays the prompts out again as step 0 left them.
+			GameObject.Find("TextLeft").SetActive(false);
+			GameObject.Find("BlackLeft").SetActive(false);
+			GameObject.Find("WhitePillar").transform.localPosition -=new Vector3(0f,0f,500f);
+			tutorialF2();
+		}
 	}
 
 	// Update is called once per frame
@@ -48,9 +55,8 @@ public class PlayerControlMenu : MonoBehaviour {
 			//play menu
 			grounded = Physics2D.Linecast(transform.position, groundCheck.position, 1 << LayerMask.NameToLayer("Ground"));
 			
-			// The && binds only to the key test, so a mouse click passes even when not grounded;
-			// key presses need the ground check.
-			if(Input.GetMouseButtonDown(0) || (Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.Z)) && grounded){
+			// A click or a key press needs the ground check.
+			if((Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.Z)) && grounded){
 				if(tutorialOn == -1){
 					regularMovement();
 				}
@@ -66,10 +72,11 @@ public class PlayerControlMenu : MonoBehaviour {
 	
 	/// <summary>
 	/// Tutorial step 0 accepts only a low jump (Z or left half of the screen); step 1 accepts only
-	/// a high jump (X or right half). The wrong input sets no jump.
+	/// a high jump (X or right half). The wrong input sets no jump, and so does any input while
+	/// step 0's jump waits for tutorialF2.
 	/// </summary>
 	public void MenuMovement(){
-		if(tutorialOn==0){
+		if(tutorialOn==0 && !IsInvoking("tutorialF2")){
 			if(Input.GetKeyDown(KeyCode.X)){
 				lowJump = false;
 			}
@@ -144,14 +151,14 @@ public class PlayerControlMenu : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Mouse position always picks one of the first two branches, so the key branch is never
-	/// reached; even on a key press the low or high choice follows the cursor.
+	/// A click jumps high on the right half and low on the left; a key press jumps high on X and
+	/// low on Z, wherever the cursor is.
 	/// </summary>
 	public void regularMovement(){
-		if(Input.mousePosition.x>Screen.width/2){
+		if(Input.GetMouseButtonDown(0) && Input.mousePosition.x>Screen.width/2){
 			lowJump = false;
 		}
-		else if(Input.mousePosition.x<=Screen.width/2){
+		else if(Input.GetMouseButtonDown(0) && Input.mousePosition.x<=Screen.width/2){
 			lowJump = true;
 		}
 		else if(Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.Z)){
