@@ -65,6 +65,16 @@ public class RunnerTest : World {
 		Assert.Equal(6.0, body.velocity.x, 0.01);
 	}
 
+	[Fact]
+	public void FeetStayGroundedFromOneGroundBoxOntoTheNext(){
+		WakeUp();
+		Find("Ground").transform.position = new Vector3(player.transform.position.x - 149.5f, 0, 0);
+		Box("Ground2", 150.5f, 0, 8).size = new Vector2(300, 1);
+		Engine.Run(0.5f);
+		Assert.True(player.feet.grounded);
+		Assert.Equal(6.8, body.velocity.x, 0.01);
+	}
+
 	[Theory]
 	[InlineData(8, 0.8f, 1)]
 	[InlineData(10, 1.3f, -1)]
@@ -79,9 +89,10 @@ public class RunnerTest : World {
 	[Fact]
 	public void PiecesCountAndExitsMoveThePlayerOrEndTheRun(){
 		WakeUp();
-		BoxCollider2D piece = Box("Piece", 0.8f, 1.3f, 0);
+		// Tall enough for the arm and the leg to touch it in the same step.
+		BoxCollider2D piece = Box("Piece", 0.8f, 1.05f, 0);
 		piece.isTrigger = true;
-		piece.size = new Vector2(0.2f, 0.2f);
+		piece.size = new Vector2(0.2f, 0.8f);
 		piece.tag = "piece";
 		Engine.Run(0.05f);
 		Assert.Equal(1, player.cont);

@@ -21,8 +21,8 @@ public class armController : MonoBehaviour
 	{
 		if(other.gameObject.tag == "piece") {
 			((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont = ((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont + 1;
-			// The piece is destroyed at once, so the arm and leg cannot both count the same piece
-			// on later frames.
+			// Untagged at once, so the other limb touching it in the same step does not count it too.
+			other.gameObject.tag = "Untagged";
 			Destroy(other.gameObject);
 			}
 	}

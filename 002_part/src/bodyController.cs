@@ -5,6 +5,8 @@ using System;
 public class bodyController : MonoBehaviour
 {
 	public bool grounded;
+	// Ground boxes touched now, so stepping from one onto the next keeps the feet grounded.
+	private int grounds;
 	
 	public void Awake()
 	{
@@ -21,6 +23,7 @@ public class bodyController : MonoBehaviour
 		// Only layer 8 counts as ground for jumping and run speed.
 		if(other.gameObject.layer == 8)
 		{
+			grounds++;
 			grounded = true;
 		}
 	}
@@ -29,7 +32,8 @@ public class bodyController : MonoBehaviour
 	{
 		if(other.gameObject.layer == 8)
 		{
-			grounded = false;
+			grounds--;
+			grounded = grounds > 0;
 			// Leaving the ground clears the up and down force flags so the next contact starts
 			// fresh.
 			transform.parent.SendMessage("resetForces", SendMessageOptions.DontRequireReceiver);

@@ -19,7 +19,7 @@ public class button : MonoBehaviour
 	// Update is called once per frame
 	public void Update()
 	{
-		// Runs every frame, so a held Space or Enter sends Click to the whiteboard repeatedly.
+		// Runs every frame; a press of Space or Enter sends Click to the whiteboard once.
 		checkClick();
 	}
 	
@@ -59,7 +59,7 @@ public class button : MonoBehaviour
 				
 		}
 		
-		if(Input.GetKey(KeyCode.Space) || Input.GetKey(KeyCode.KeypadEnter))
+		if(Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.KeypadEnter))
 			GameObject.Find("whiteboard").gameObject.SendMessage("Click");
 
 		// While backLocked is set, Escape is ignored entirely.

@@ -27,6 +27,8 @@ public class legController : MonoBehaviour
 	{
 		if(other.gameObject.tag == "piece") {
 			((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont = ((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont + 1;
+			// Untagged at once, so the other limb touching it in the same step does not count it too.
+			other.gameObject.tag = "Untagged";
 			Destroy(other.gameObject);
 			}
 	}

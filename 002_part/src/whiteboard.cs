@@ -17,7 +17,7 @@ public class whiteboard : MonoBehaviour
 	}
 
 	public void Click(){
-		// button.cs sends Click every frame that Space is held, so only the first one counts.
+		// Only the first Click while it waits counts.
 		if(waiting){
 			waiting = false;
 			GameObject.Find("blackboard").SendMessage("FadeBlack");
