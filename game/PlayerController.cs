@@ -28,7 +28,7 @@ public class PlayerController : MonoBehaviour
 		airVelocity = new Vector2(300, 0);
 		jumpSpeed = 450f;
 		// Requires feet to be assigned in the inspector, or this throws before play begins.
-		feet = (bodyController)feet.GetComponent(typeof(bodyController));
+		feet = feet.GetComponent<bodyController>();
 	}
 
 	public void WakeUp() {
@@ -76,24 +76,14 @@ public class PlayerController : MonoBehaviour
 			// Horizontal speed is overwritten every step, so the run speed cannot build up; 340 *
 			// 0.02 gives 6.8 at the default fixed step.
 			if(feet.grounded) {
-				float x;
-				Vector2 velocity;
-				x = constantVelocity.x*Time.deltaTime;
-				velocity = GetComponent<Rigidbody2D>().velocity;
-				float x_temp;
-				velocity.x = x_temp = x;
-				Vector2 velocity_temp;
-				GetComponent<Rigidbody2D>().velocity = velocity_temp = velocity;
+				Vector2 velocity = GetComponent<Rigidbody2D>().velocity;
+				velocity.x = constantVelocity.x*Time.deltaTime;
+				GetComponent<Rigidbody2D>().velocity = velocity;
 			}
 			else {
-				float x;
-				Vector2 velocity;
-				x = airVelocity.x*Time.deltaTime;
-				velocity = GetComponent<Rigidbody2D>().velocity;
-				float x_temp;
-				velocity.x = x_temp = x;
-				Vector2 velocity_temp;
-				GetComponent<Rigidbody2D>().velocity = velocity_temp = velocity;
+				Vector2 velocity = GetComponent<Rigidbody2D>().velocity;
+				velocity.x = airVelocity.x*Time.deltaTime;
+				GetComponent<Rigidbody2D>().velocity = velocity;
 				// Extra downward pull once the upward speed falls below 2, making falls quicker
 				// than rises.
 				if(!(GetComponent<Rigidbody2D>().velocity.y >= 2.0f))
@@ -134,12 +124,12 @@ public class PlayerController : MonoBehaviour
 			// The fade's OnComplete calls showNew on the blackboard, which then moves the player
 			// to newPos.
 			iTween.FadeTo(GameObject.Find("blackboard").gameObject,iTween.Hash("a",1,"time",1,"OnComplete","showNew","ignoretimescale",true));
-			newPos = ((exit)other.gameObject.GetComponent(typeof(exit))).targetPos;
+			newPos = other.gameObject.GetComponent<exit>().targetPos;
 			}
 		}
 		else if(other.gameObject.tag == "exit2") {
 			// exit2 moves the player at once with no fade.
-			gameObject.transform.position = ((exit)other.gameObject.GetComponent(typeof(exit))).targetPos;
+			gameObject.transform.position = other.gameObject.GetComponent<exit>().targetPos;
 		}
 	}
 }

@@ -20,7 +20,7 @@ public class armController : MonoBehaviour
 	public virtual void OnTriggerEnter2D (Collider2D other)
 	{
 		if(other.gameObject.tag == "piece") {
-			((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont = ((PlayerController)transform.parent.GetComponent(typeof(PlayerController))).cont + 1;
+			transform.parent.GetComponent<PlayerController>().cont++;
 			// Untagged at once, so the other limb touching it in the same step does not count it too.
 			other.gameObject.tag = "Untagged";
 			Destroy(other.gameObject);

@@ -24,14 +24,9 @@ public class blackboard : MonoBehaviour
 	/// </summary>
 	public void FadeBlack()
 	{
-		int x;
-		Vector3 position;
-		x = -5000;
-		position = GameObject.Find("whiteboard").transform.position;
-		float position_x_temp;
-		position.x = position_x_temp = x;
-		Vector3 position_temp;
-		GameObject.Find("whiteboard").transform.position = position_temp = position;
+		Vector3 position = GameObject.Find("whiteboard").transform.position;
+		position.x = -5000;
+		GameObject.Find("whiteboard").transform.position = position;
 		iTween.FadeTo(gameObject,iTween.Hash("a",0,"time",1,"OnComplete","MoveAway","ignoretimescale",true));
 	}
 	
@@ -40,14 +35,9 @@ public class blackboard : MonoBehaviour
 		// Gives control back only after the fade-in ends, then sends the overlay to z -5000 out of
 		// the camera's view.
 		GameObject.Find("Player").gameObject.SendMessage("WakeUp");
-		int z;
-		Vector3 position;
-		z = -5000;
-		position = gameObject.transform.position;
-		float position_z_temp;
-		position.z = position_z_temp = z;
-		Vector3 position_temp;
-		gameObject.transform.position = position_temp = position;
+		Vector3 position = gameObject.transform.position;
+		position.z = -5000;
+		gameObject.transform.position = position;
 		hud.SetActive(true);
 	}
 
@@ -63,14 +53,9 @@ public class blackboard : MonoBehaviour
 	/// </summary>
 	public void goBlack()
 	{
-		int z;
-		Vector3 position;
-		z = -3;
-		position = gameObject.transform.position;
-		float position_z_temp;
-		position.z = position_z_temp = z;
-		Vector3 position_temp;
-		gameObject.transform.position = position_temp = position;
+		Vector3 position = gameObject.transform.position;
+		position.z = -3;
+		gameObject.transform.position = position;
 		GameObject.Find("whiteboard").SendMessage("showAd");
 		iTween.FadeTo(gameObject,iTween.Hash("a",1,"time",1,"OnComplete","showNew","ignoretimescale",true));
 	}

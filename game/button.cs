@@ -46,7 +46,6 @@ public class button : MonoBehaviour
 	public virtual void checkClick()
 	{
 		RaycastHit hit;
-		hit = default(RaycastHit);
 		if(Input.GetMouseButtonDown(0)) 
 		{
 			Ray ray = hudCam.ScreenPointToRay(Input.mousePosition);

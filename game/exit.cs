@@ -41,8 +41,7 @@ public class exit : MonoBehaviour
 	{
 		// A stored sound setting of 0 means sound is on; the door also needs its sound flag.
 		if(PlayerPrefs.GetInt("sound") == 0 && sound) {
-			AudioSource audio;
-			audio = (AudioSource)GetComponent(typeof(AudioSource));
+			AudioSource audio = GetComponent<AudioSource>();
 			audio.Play();
 		}
 	}
