@@ -123,7 +123,7 @@ public class PlayerController : MonoBehaviour
 			GameObject.Find("blackboard").transform.position = new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,Camera.main.transform.position.z + 15);
 			// The fade's OnComplete calls showNew on the blackboard, which then moves the player
 			// to newPos.
-			iTween.FadeTo(GameObject.Find("blackboard").gameObject,iTween.Hash("a",1,"time",1,"OnComplete","showNew","ignoretimescale",true));
+			iTween.FadeTo(GameObject.Find("blackboard"),iTween.Hash("a",1,"time",1,"OnComplete","showNew","ignoretimescale",true));
 			newPos = other.gameObject.GetComponent<exit>().targetPos;
 			}
 		}

@@ -7,18 +7,18 @@ public GameObject b_world;
 public string stage;
 
 	void eventActive(){
-		world.gameObject.GetComponent<Animation>().Play("HUDin");
-		world.gameObject.GetComponent<UnityEngine.UI.Text>().text=stage;
+		world.GetComponent<Animation>().Play("HUDin");
+		world.GetComponent<UnityEngine.UI.Text>().text=stage;
 		
-		b_world.gameObject.GetComponent<Animation>().Play("HUDin");
-		b_world.gameObject.GetComponent<UnityEngine.UI.Text>().text=stage;
+		b_world.GetComponent<Animation>().Play("HUDin");
+		b_world.GetComponent<UnityEngine.UI.Text>().text=stage;
 		
 		// The title stays shown for 3 s before sliding out.
 		Invoke("hideText",3f);
 	}
 	
 	void hideText(){
-		world.gameObject.GetComponent<Animation>().Play("HUDout");
-		b_world.gameObject.GetComponent<Animation>().Play("HUDout");
+		world.GetComponent<Animation>().Play("HUDout");
+		b_world.GetComponent<Animation>().Play("HUDout");
 	}
 }

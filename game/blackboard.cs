@@ -34,7 +34,7 @@ public class blackboard : MonoBehaviour
 	{
 		// Gives control back only after the fade-in ends, then sends the overlay to z -5000 out of
 		// the camera's view.
-		GameObject.Find("Player").gameObject.SendMessage("WakeUp");
+		GameObject.Find("Player").SendMessage("WakeUp");
 		Vector3 position = gameObject.transform.position;
 		position.z = -5000;
 		gameObject.transform.position = position;
@@ -43,7 +43,7 @@ public class blackboard : MonoBehaviour
 
 	public void showNew()
 	{
-		GameObject.Find("Player").gameObject.SendMessage("moveToNewPos");
+		GameObject.Find("Player").SendMessage("moveToNewPos");
 		GameObject.Find("whiteboard").SendMessage("setNext");
 	}
 

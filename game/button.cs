@@ -59,7 +59,7 @@ public class button : MonoBehaviour
 		}
 		
 		if(Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.KeypadEnter))
-			GameObject.Find("whiteboard").gameObject.SendMessage("Click");
+			GameObject.Find("whiteboard").SendMessage("Click");
 
 		// While backLocked is set, Escape is ignored entirely.
 		if(Input.GetKeyDown(KeyCode.Escape) && !backLocked) {
