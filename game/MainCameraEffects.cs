@@ -80,7 +80,7 @@ public class MainCameraEffects : MonoBehaviour {
 	//reset values
 	void resetVals(){
 		Camera.main.fieldOfView = defaultFOV;
-		Camera.main.transform.rotation = Quaternion.Euler(0f,0f,0f);
+		Camera.main.transform.rotation = Quaternion.identity;
 		offcamera.SetActive(false);
 		b_offcamera = false;
 	}

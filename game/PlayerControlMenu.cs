@@ -293,7 +293,7 @@ public class PlayerControlMenu : MonoBehaviour {
 	
 	void wait(){
 		ativo = false;
-		GetComponent<Rigidbody2D>().velocity = new Vector2(0f, 0f);
+		GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 	}
 	
 	void WakeUp(){
